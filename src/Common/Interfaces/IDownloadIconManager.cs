@@ -1,0 +1,15 @@
+using System;
+using System.Drawing;
+
+namespace Common.Interfaces
+{
+	public interface IDownloadIconManager
+	{
+		/// <summary>
+		/// Returns whether the icon was saved to iconPath; the async form delivers the Icon through
+		/// a callback.
+		/// </summary>
+		bool DownloadIcon(string iconUrl, string iconPath);
+		void DownloadIconAsync(string iconUrl, Action<Icon> setIconCallback);
+	}
+}

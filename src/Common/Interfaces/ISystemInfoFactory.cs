@@ -1,0 +1,10 @@
+namespace Common.Interfaces
+{
+	public interface ISystemInfoFactory
+	{
+		/// <summary>
+		/// Builds the system information snapshot.
+		/// </summary>
+		ISystemInfo GetSystemInfo();
+	}
+}

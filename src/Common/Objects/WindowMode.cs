@@ -1,0 +1,11 @@
+namespace Common.Objects
+{
+	public enum WindowMode
+	{
+		/// <summary>
+		/// Display mode of the window.
+		/// </summary>
+		Window = 0,
+		Fullscreen = 1,
+	}
+}
