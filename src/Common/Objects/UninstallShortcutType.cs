@@ -8,5 +8,7 @@ namespace Common.Objects
 		Unknown = 0,
 		Application = 1,
 		Calrelio = 2,
+		Communicator = 3,
+		Url = 4,
 	}
 }

@@ -1531,3 +1531,13 @@ namespace Calrelio.ServiceModel.Types.Admin
         public virtual List<GridSettings> Grids { get; set; }
     }
 }
+
+namespace Calrelio.ServiceModel.Types.Admin
+{
+    /// <summary>
+    /// One grid of the store's front end, listed in FrontendSettings.Grids.
+    /// </summary>
+    public class GridSettings
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using Common.Objects;
+
+namespace Common.Interfaces
+{
+	public interface ICommonConfigurationManager : IJsonDataManager<CommonConfiguration>
+	{
+	}
+}
