@@ -230,16 +230,13 @@ namespace Common.Managers
 
             UninstallData uninstallData = uninstallDataManager.Read();
 
-            // Presence is checked case-insensitively, but the lookup and the removal below compare
-            // exactly. An appId that differs only in case passes this check, deletes no file, and
-            // removes no entry.
             if (uninstallData.Shortcuts.All(x => !string.Equals(x?.AppId, appId, StringComparison.OrdinalIgnoreCase)))
             {
                 log.Warn($"Uninstall Data doesn't exists for appId='{appId}'.");
                 return;
             }
 
-            string filePath = uninstallData.Shortcuts.FirstOrDefault(val => val.AppId == appId)?.FilePath;
+            string filePath = uninstallData.Shortcuts.FirstOrDefault(val => string.Equals(val.AppId, appId, StringComparison.OrdinalIgnoreCase))?.FilePath;
 
             // A delete failure is reported but the entry is still removed, so a file that could
             // not be deleted is no longer tracked.
@@ -257,7 +254,7 @@ namespace Common.Managers
 
             log.Info($"Delete shortcut: '{filePath}' for '{appId}'");
 
-            uninstallData.Shortcuts = uninstallData.Shortcuts.Where(val => val.AppId != appId).ToList();
+            uninstallData.Shortcuts = uninstallData.Shortcuts.Where(val => !string.Equals(val.AppId, appId, StringComparison.OrdinalIgnoreCase)).ToList();
             uninstallDataManager.Write(uninstallData);
         }
 
