@@ -21,7 +21,11 @@ namespace Common.Utils
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-        private const int MaxIconSize = 256;
+        /// <summary>
+        /// The icon directory holds each side in one byte, where 0 stands for 256; Mono's Icon
+        /// reads that 0 as a width of 0, so the sides stay below 256.
+        /// </summary>
+        private const int MaxIconSize = 255;
 
         public static bool ConvertToIcon(Stream input, Stream output)
         {
@@ -29,7 +33,7 @@ namespace Common.Utils
             {
                 using (var image = Image.FromStream(input))
                 {
-                    // Larger images are scaled down to fit 256 x 256, keeping their proportions.
+                    // Larger images are scaled down to fit, keeping their proportions.
                     var scale = Math.Min(1.0, Math.Min((double)MaxIconSize / image.Width, (double)MaxIconSize / image.Height));
                     var width = Math.Max(1, (int)(image.Width * scale));
                     var height = Math.Max(1, (int)(image.Height * scale));
@@ -71,9 +75,9 @@ namespace Common.Utils
             writer.Write((short)1);
             writer.Write((short)1);
 
-            // ICONDIRENTRY: 256 is written as 0.
-            writer.Write((byte)(width >= MaxIconSize ? 0 : width));
-            writer.Write((byte)(height >= MaxIconSize ? 0 : height));
+            // ICONDIRENTRY
+            writer.Write((byte)width);
+            writer.Write((byte)height);
             writer.Write((byte)0);
             writer.Write((byte)0);
             writer.Write((short)1);
