@@ -49,7 +49,6 @@ namespace Common.Utils
                 {
                     UseShellExecute = false,
                     CreateNoWindow = true,
-                    WindowStyle = ProcessWindowStyle.Hidden,
                     RedirectStandardOutput = true,
                     StandardOutputEncoding = OutputEncoding
                 };
