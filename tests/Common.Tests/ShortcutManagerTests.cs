@@ -108,6 +108,15 @@ namespace Common.Tests
         }
 
         [Fact]
+        public void MissingIconStillMakesTheLink()
+        {
+            var manager = CreateManager();
+
+            Assert.True(manager.UpdateShortcut("app", "App", folder.Combine("missing.icon"), "json", "partner", null));
+            Assert.True(File.Exists(manager.GetDektopShortcutPath("App")));
+        }
+
+        [Fact]
         public void FailingCreatorsPassToTheNext()
         {
             var manager = CreateManager(new FailingLinkCreator(true), new FailingLinkCreator(false), new ShellLinkCreator());

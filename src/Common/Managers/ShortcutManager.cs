@@ -400,7 +400,7 @@ namespace Common.Managers
                     return true;
                 }
             }
-            catch (Exception ex) when (ex is ArgumentException || ex is Win32Exception)
+            catch (Exception ex) when (ex is ArgumentException || ex is Win32Exception || ex is IOException)
             {
                 try
                 {
