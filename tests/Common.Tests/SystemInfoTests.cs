@@ -35,13 +35,13 @@ namespace Common.Tests
         {
             var info = Create();
 
-            Assert.Equal("Test CPU @ 3.00GHz", info.Cpu);
-            Assert.Equal("GPU One; GPU Two", info.Gpu);
+            Assert.Equal("Test CPU: 8 cores @ 3.00GHz", info.Cpu);
+            Assert.Equal("GPU One; GPU Two (PCI 01:00.0)", info.Gpu);
             Assert.Equal("16.0GB", info.Ram);
             Assert.Equal(16.0, info.RamAvailable);
             Assert.Equal("2.0GB", info.RamFree);
             Assert.Equal("Windows 6.1.7601 SP1", info.OS);
-            Assert.Equal("Microsoft Windows 7 Professional", info.OSFriendlyName);
+            Assert.Equal("Microsoft Windows 7: Professional", info.OSFriendlyName);
             Assert.Equal("x64-based PC", info.OSArchitecture);
             Assert.Equal("Test Audio", info.Sound);
             Assert.Equal("25%", info.CpuUsage);
@@ -74,7 +74,7 @@ namespace Common.Tests
             Assert.Equal("Could not detect Version", info.OpenGL.Version);
 
             Environment.SetEnvironmentVariable("CIM_EMPTY", null);
-            Assert.Equal("Test CPU @ 3.00GHz", info.Cpu);
+            Assert.Equal("Test CPU: 8 cores @ 3.00GHz", info.Cpu);
             // The OS values and the OpenGL placeholder are asked for once only.
             Assert.Equal("Could not detect OS", info.OS);
             Assert.Equal("Could not detect Renderer", info.OpenGL.Renderer);

@@ -85,8 +85,8 @@ namespace Common.Windows.Utils
         }
 
         /// <summary>
-        /// Takes the text after the first separator in the whole output, so only the first value;
-        /// empty string, never null, on no match or error.
+        /// Takes the rest of the line after the first separator in the whole output, so only the
+        /// first value; empty string, never null, on no match or error.
         /// </summary>
         internal string GetCimValue()
         {
@@ -94,7 +94,7 @@ namespace Common.Windows.Utils
             try
             {
                 return !string.IsNullOrEmpty(output) && output.Contains(OutputKeyValueSeparator)
-                    ? output.Split(OutputKeyValueSeparator)[1].Trim(trimChars).Trim() : string.Empty;
+                    ? output.Split(new[] { OutputKeyValueSeparator }, 2)[1].Split('\n')[0].Trim(trimChars).Trim() : string.Empty;
             }
             catch (Exception ex)
             {
@@ -113,7 +113,7 @@ namespace Common.Windows.Utils
             try
             {
                 return !string.IsNullOrEmpty(output) && output.Contains(OutputKeyValueSeparator)
-                    ? output.Split('\n').Where(v => v.Contains(OutputKeyValueSeparator)).Select(v => v.Split(OutputKeyValueSeparator)[1].Trim(trimChars).Trim()).ToArray()
+                    ? output.Split('\n').Where(v => v.Contains(OutputKeyValueSeparator)).Select(v => v.Split(new[] { OutputKeyValueSeparator }, 2)[1].Trim(trimChars).Trim()).ToArray()
                     : new string[0];
             }
             catch (Exception ex)
@@ -133,7 +133,7 @@ namespace Common.Windows.Utils
             try
             {
                 return !string.IsNullOrEmpty(output) && output.Contains(OutputKeyValueSeparator)
-                    ? output.Split('\n').Where(v => v.Contains(OutputKeyValueSeparator)).Select(v => v.Trim(new char[] { '\r' }).Split(OutputKeyValueSeparator)).ToDictionary(k => k[0].Trim(new char[] { '\r' }).Trim(), e => e[1].Trim(new char[] { '\r' }).Trim())
+                    ? output.Split('\n').Where(v => v.Contains(OutputKeyValueSeparator)).Select(v => v.Trim(new char[] { '\r' }).Split(new[] { OutputKeyValueSeparator }, 2)).ToDictionary(k => k[0].Trim(new char[] { '\r' }).Trim(), e => e[1].Trim(new char[] { '\r' }).Trim())
                     : new Dictionary<string, string>();
             }
             catch (Exception ex)
