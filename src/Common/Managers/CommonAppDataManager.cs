@@ -30,10 +30,10 @@ namespace Common.Managers
             log.Debug("Parse filename: '" + fileNameWithoutDownloadNumberEnding + "'.");
 
             // The lazy match lets the app id contain underscores; the title and source cannot.
-            var apIdPattern = isCalrelioOnly ? @"" : @"(?<appId>.+?)_";
+            var appIdPattern = isCalrelioOnly ? @"" : @"(?<appId>.+?)_";
             // Example: "Game_com.x_site_123" gives title "Game", appId "com.x", source "site",
             // googleId "123".
-            var fileNameParseRegex = new Regex(@"^(?<title>[^_]+)_" + apIdPattern +
+            var fileNameParseRegex = new Regex(@"^(?<title>[^_]+)_" + appIdPattern +
                 @"(?<source>[^_]+)(_(?<googleId>[0-9]+))?$");
             var matches = fileNameParseRegex.Matches(fileNameWithoutDownloadNumberEnding);
 

@@ -67,9 +67,9 @@ namespace Common.Managers
                 {
                     // The Icon is built from a fresh stream over a copy of the bytes, so the
                     // converter's stream position does not matter.
-                    using (var memoryStream2 = new MemoryStream(memoryStream.ToArray()))
+                    using (var iconStream = new MemoryStream(memoryStream.ToArray()))
                     {
-                        setIconCallback(new Icon(memoryStream2));
+                        setIconCallback(new Icon(iconStream));
                     }
                 }
                 catch (Exception ex)

@@ -320,19 +320,19 @@ namespace Common.Managers
 
         private void UpdateUninstallData(string appId, string shortcutPath, ShortcutType shortcutType)
         {
-            UninstallShortcutType shortcutTypeK;
+            UninstallShortcutType uninstallShortcutType;
             switch (shortcutType)
             {
                 case ShortcutType.Calrelio:
-                    shortcutTypeK = UninstallShortcutType.Calrelio;
+                    uninstallShortcutType = UninstallShortcutType.Calrelio;
                     break;
                 case ShortcutType.Communicator:
-                    shortcutTypeK = UninstallShortcutType.Communicator;
+                    uninstallShortcutType = UninstallShortcutType.Communicator;
                     break;
                 // Every type other than Calrelio and Communicator, including Url, is recorded as
                 // Url.
                 default:
-                    shortcutTypeK = UninstallShortcutType.Url;
+                    uninstallShortcutType = UninstallShortcutType.Url;
                     break;
             }
 
@@ -365,7 +365,7 @@ namespace Common.Managers
                                             {
                                                 AppId = appId,
                                                 FilePath = shortcutPath,
-                                                Type = shortcutTypeK,
+                                                Type = uninstallShortcutType,
                                                 State = UninstallDataAppState.Installed
                                             });
 

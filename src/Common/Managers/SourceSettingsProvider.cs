@@ -47,9 +47,8 @@ namespace Common.Managers
             // A null source is sent to the server as "default".
             var requestSource = this.source ?? "default";
             try
-
             {
-                var sourceSettingsData = new SourceSettingsData30();
+                SourceSettingsData30 sourceSettingsData;
                 // The relative path is resolved against apiUrl, so whether apiUrl ends with a
                 // slash changes the result.
                 var uri = new Uri(new Uri(this.apiUrl), SourceSettingsRelativeUrl + "?source=" + requestSource);

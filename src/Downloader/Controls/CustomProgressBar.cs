@@ -63,7 +63,7 @@ namespace Downloader.Controls
 				{
 					using (SolidBrush brush = new SolidBrush(Color.FromArgb(244, 123, 34)))
 					{
-						graphics.FillRoundedRectangleLeftPart(brush, Rectangle.Inflate(ClientRectangle, -2, -2), 5, 3, (float)Value / (float)Maximum);
+						graphics.FillRoundedRectangleLeftPart(brush, Rectangle.Inflate(ClientRectangle, -2, -2), 5, 3, (float)Value / Maximum);
 					}
 				}
 

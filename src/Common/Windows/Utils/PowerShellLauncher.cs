@@ -41,9 +41,9 @@ namespace Common.Windows.Utils
                 try
                 {
                     var name = new StringBuilder(255);
-                    var rez = GetUserDefaultLocaleName(name, 255);
+                    var nameLength = GetUserDefaultLocaleName(name, 255);
 
-                    var curCulture = rez != 0
+                    var curCulture = nameLength != 0
                         ? CultureInfo.GetCultureInfo(name.ToString())
                         : CultureInfo.GetCultureInfo(GetSystemDefaultLCID());
 

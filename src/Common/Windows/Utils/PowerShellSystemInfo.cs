@@ -38,7 +38,7 @@ namespace Common.Windows.Utils
 
         private readonly IPlatformUtility platformUtility;
         private readonly IProductSettings productSettings;
-        private readonly bool isQiuteMode;
+        private readonly bool isQuiteMode;
         private readonly Lazy<string[]> dotNetVersions;
         private readonly Lazy<Dictionary<string, string>> osValues;
 
@@ -105,12 +105,12 @@ namespace Common.Windows.Utils
                     return gpu;
                 }
                 // Every video controller name is kept and joined with "; ".
-                var cpuName = new PowerShellLauncher(Win32_VideoController, "Name").GetCimValuesArray();
-                if (cpuName.IsNullOrEmpty())
+                var gpuNames = new PowerShellLauncher(Win32_VideoController, "Name").GetCimValuesArray();
+                if (gpuNames.IsNullOrEmpty())
                 {
                     return CantDetect + " GPU";
                 }
-                gpu = Join("; ", cpuName);
+                gpu = Join("; ", gpuNames);
                 log.Info("GPU: " + gpu);
                 return gpu;
             }
@@ -139,9 +139,9 @@ namespace Common.Windows.Utils
                     {
                         return CantDetect + " HDD free space";
                     }
-                    var rez = Join("; ", drives);
-                    log.Info("HDD Free Space: " + rez);
-                    return rez;
+                    var freeSpace = Join("; ", drives);
+                    log.Info("HDD Free Space: " + freeSpace);
+                    return freeSpace;
                 }
                 catch (Exception ex)
                 {
@@ -172,7 +172,7 @@ namespace Common.Windows.Utils
                 try
                 {
                     string output;
-                    virtualization = platformUtility.CheckVirtualization(productSettings.InstallPath, IsWin7(), platformUtility.Is64BitOperatingSystem(), isQiuteMode, out output);
+                    virtualization = platformUtility.CheckVirtualization(productSettings.InstallPath, IsWin7(), platformUtility.Is64BitOperatingSystem(), isQuiteMode, out output);
                     log.Info($"Virtualization: '{virtualization}'");
                     return virtualization;
                 }
@@ -254,12 +254,12 @@ namespace Common.Windows.Utils
                 {
                     return architecture;
                 }
-                var archit = new PowerShellLauncher(Win32_ComputerSystem, "SystemType").GetCimValue();
-                if (IsNullOrEmpty(archit))
+                var systemType = new PowerShellLauncher(Win32_ComputerSystem, "SystemType").GetCimValue();
+                if (IsNullOrEmpty(systemType))
                 {
                     return CantDetect + " OS Architecture";
                 }
-                architecture = archit;
+                architecture = systemType;
                 log.Info("OS Architecture: " + architecture);
                 return architecture;
             }
@@ -312,13 +312,13 @@ namespace Common.Windows.Utils
                 {
                     return ramAvailable.Value;
                 }
-                long rez;
-                if (!long.TryParse(GetOsValue("TotalVisibleMemorySize"), out rez))
+                long totalVisibleMemoryKb;
+                if (!long.TryParse(GetOsValue("TotalVisibleMemorySize"), out totalVisibleMemoryKb))
                 {
                     return 0;
                 }
                 // TotalVisibleMemorySize is in kilobytes; 16777216 KB gives 16.0GB.
-                ramAvailable = rez / KbtoGb;
+                ramAvailable = totalVisibleMemoryKb / KbtoGb;
                 log.Info($"RAM Available: {ramAvailable:N1}GB");
                 return ramAvailable.Value;
             }
@@ -335,8 +335,8 @@ namespace Common.Windows.Utils
                 }
                 // Read fresh on every call; kilobytes become gigabytes, e.g. 2097152 gives
                 // "2.0GB".
-                var ramMb = ramFreeKb / KbtoGb;
-                return $"{ramMb:N1}GB";
+                var ramFreeGb = ramFreeKb / KbtoGb;
+                return $"{ramFreeGb:N1}GB";
             }
         }
 
@@ -366,7 +366,7 @@ namespace Common.Windows.Utils
                 string output;
                 // Runs the check on every read and returns its raw output; the cached flag is
                 // neither read nor set.
-                platformUtility.CheckVirtualization(productSettings.InstallPath, IsWin7(), platformUtility.Is64BitOperatingSystem(), isQiuteMode, out output);
+                platformUtility.CheckVirtualization(productSettings.InstallPath, IsWin7(), platformUtility.Is64BitOperatingSystem(), isQuiteMode, out output);
                 return output;
             }
         }
@@ -375,7 +375,7 @@ namespace Common.Windows.Utils
         {
             this.platformUtility = platformUtility;
             this.productSettings = productSettings;
-            isQiuteMode = isQuite;
+            isQuiteMode = isQuite;
 
             dotNetVersions = new Lazy<string[]>(RequestDotNetVersions);
             // Each query runs at most once, on first use; an empty result stays cached for the
@@ -419,8 +419,7 @@ namespace Common.Windows.Utils
         {
             // One query fetches every value that the OS, Caption and RAM properties read, instead
             // of one process per key.
-            var os = new PowerShellLauncher(Win32_OperatingSystem, "Version", "ServicePackMajorVersion", "ServicePackMinorVersion", "Caption", "TotalVisibleMemorySize").GetCimValuesDictionary();
-            return os;
+            return new PowerShellLauncher(Win32_OperatingSystem, "Version", "ServicePackMajorVersion", "ServicePackMinorVersion", "Caption", "TotalVisibleMemorySize").GetCimValuesDictionary();
         }
     }
 }
