@@ -1,10 +1,10 @@
 namespace CommonProgressing
 {
+	/// <summary>
+	/// Names the process that reports progress.
+	/// </summary>
 	public enum CommonProgressSource
 	{
-		/// <summary>
-		/// Names the process that reports progress.
-		/// </summary>
 		Msi = 0,
 		Communicator = 1,
 	}

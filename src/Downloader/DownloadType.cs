@@ -2,11 +2,11 @@ using System.ComponentModel;
 
 namespace Downloader
 {
+	/// <summary>
+	/// Each Description is the display name of the download kind.
+	/// </summary>
 	public enum DownloadType
 	{
-		/// <summary>
-		/// Each Description is the display name of the download kind.
-		/// </summary>
 		[Description(".NET")]
 		NetFramework = 0,
 		[Description("MSI")]

@@ -1,10 +1,10 @@
 namespace Calrelio.Interfaces
 {
+	/// <summary>
+	/// Paths and identity of the installed product, resolved from settings.
+	/// </summary>
 	public interface IProductSettings
 	{
-		/// <summary>
-		/// Paths and identity of the installed product, resolved from settings.
-		/// </summary>
 		string AppGuid { get; }
 		string Platform { get; }
 		string CalreLioFilename { get; }

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Abstraction over one installed browser so callers can open URLs and check extensions.
+	/// </summary>
 	public interface IBrowserProxy
 	{
-		/// <summary>
-		/// Abstraction over one installed browser so callers can open URLs and check extensions.
-		/// </summary>
 		void OpenUrl(string url);
 		List<string> GetInstalledExtensions();
 		bool IsExtensionInstalled(string extensionId);

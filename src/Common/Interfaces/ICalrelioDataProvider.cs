@@ -2,11 +2,11 @@ using Common.Objects;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Provides store data and the emulator window title and icon path.
+	/// </summary>
 	public interface ICalrelioDataProvider
 	{
-		/// <summary>
-		/// Provides store data and the emulator window title and icon path.
-		/// </summary>
 		CalreLioData GetCalrelioData();
 		string GetEmulatorWindowTitle();
 		string GeEmulatorWindowLocalIconPath();

@@ -2,12 +2,12 @@ using System.IO;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Wraps static file and directory calls so they can be replaced in tests; each member
+	/// mirrors the matching System.IO call.
+	/// </summary>
 	public interface IFileSystemManager
 	{
-		/// <summary>
-		/// Wraps static file and directory calls so they can be replaced in tests; each member
-		/// mirrors the matching System.IO call.
-		/// </summary>
 		DirectoryInfo CreateDirectory(string path);
 		bool DirectoryExists(string path);
 		string[] DirectoryGetFiles(string path);

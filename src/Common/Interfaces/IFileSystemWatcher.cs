@@ -2,11 +2,11 @@ using System.IO;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Mirrors the FileSystemWatcher members used by callers.
+	/// </summary>
 	public interface IFileSystemWatcher : IDisposableObjectWrap<FileSystemWatcher>
 	{
-		/// <summary>
-		/// Mirrors the FileSystemWatcher members used by callers.
-		/// </summary>
 		NotifyFilters NotifyFilter { get; set; }
 		string Filter { get; set; }
 		bool EnableRaisingEvents { get; set; }

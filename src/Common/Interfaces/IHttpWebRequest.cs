@@ -3,11 +3,11 @@ using System.Net;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Subset of HttpWebRequest used for conditional GET requests through IfModifiedSince.
+	/// </summary>
 	public interface IHttpWebRequest
 	{
-		/// <summary>
-		/// Subset of HttpWebRequest used for conditional GET requests through IfModifiedSince.
-		/// </summary>
 		Uri Url { get; }
 		string Method { get; set; }
 		WebHeaderCollection Headers { get; }

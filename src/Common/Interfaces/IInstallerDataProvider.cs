@@ -2,11 +2,11 @@ using System;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Reads Windows Installer data for the installed product.
+	/// </summary>
 	public interface IInstallerDataProvider
 	{
-		/// <summary>
-		/// Reads Windows Installer data for the installed product.
-		/// </summary>
 		string PackedGuid { get; }
 		Guid ProductGuid { get; }
 		bool FixRepairFunction();

@@ -1,10 +1,10 @@
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Loads or saves one JSON-serialised object; SaveToFile reports success.
+	/// </summary>
 	public interface IJsonDataManager<TData> where TData : class
 	{
-		/// <summary>
-		/// Loads or saves one JSON-serialised object; SaveToFile reports success.
-		/// </summary>
 		TData LoadFromFile();
 		bool SaveToFile(TData data);
 	}

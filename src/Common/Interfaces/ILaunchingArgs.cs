@@ -1,10 +1,10 @@
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Values passed to a launched process; Command chooses what it opens.
+	/// </summary>
 	public interface ILaunchingArgs
 	{
-		/// <summary>
-		/// Values passed to a launched process; Command chooses what it opens.
-		/// </summary>
 		string LocalAppDataPath { get; set; }
 		string Hwid { get; set; }
 		string InstallId { get; set; }

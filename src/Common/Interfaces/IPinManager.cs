@@ -2,11 +2,11 @@ using System.Collections.Generic;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Pins and unpins named items on the taskbar.
+	/// </summary>
 	public interface IPinManager
 	{
-		/// <summary>
-		/// Pins and unpins named items on the taskbar.
-		/// </summary>
 		string TaskbarPath { get; }
 		bool IsPinned(string name);
 		void PinAllToTaskbar(List<string> names);

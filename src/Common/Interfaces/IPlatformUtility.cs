@@ -3,11 +3,11 @@ using System.IO;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Platform and process helpers kept behind an interface so callers can be tested.
+	/// </summary>
 	public interface IPlatformUtility
 	{
-		/// <summary>
-		/// Platform and process helpers kept behind an interface so callers can be tested.
-		/// </summary>
 		string GetPlatformName();
 		string GetHwid(string localAppDataPath);
 		string GetInstallId(string localAppDataPath);

@@ -1,10 +1,10 @@
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Properties of one shell shortcut; nothing is written until Save is called.
+	/// </summary>
 	public interface IShortcutLink
 	{
-		/// <summary>
-		/// Properties of one shell shortcut; nothing is written until Save is called.
-		/// </summary>
 		string Arguments { get; set; }
 		string Description { get; set; }
 		string IconLocation { get; set; }

@@ -1,10 +1,10 @@
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Reads and sets whether the app starts with the operating system.
+	/// </summary>
 	public interface IStartupService
 	{
-		/// <summary>
-		/// Reads and sets whether the app starts with the operating system.
-		/// </summary>
 		bool GetIsLaunchOnOSStartupConfigured();
 		void SetLaunchOnOSStartup(bool launch);
 	}

@@ -3,6 +3,10 @@ using Common.StatisticsMessaging;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Reports installs, actions, exceptions, files, system information, activity and clicks to
+	/// the statistics service.
+	/// </summary>
 	public interface IStatistics
 	{
 		string IpAddress { get; }
@@ -19,10 +23,6 @@ namespace Common.Interfaces
 		string ApkPackageName { get; set; }
 		bool? IsVirtualizationEnabled { get; }
 
-		/// <summary>
-		/// Reports installs, actions, exceptions, files, system information, activity and clicks to
-		/// the statistics service.
-		/// </summary>
 		void InstallApp(string gameTitle);
 		void ActionLog(Status status, string apkPackageName = null);
 		void SendException(Exception exp);

@@ -2,12 +2,12 @@ using Common.Utils.Objects;
 
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Hardware and OS details gathered for statistics; several values are preformatted
+	/// strings.
+	/// </summary>
 	public interface ISystemInfo
 	{
-		/// <summary>
-		/// Hardware and OS details gathered for statistics; several values are preformatted
-		/// strings.
-		/// </summary>
 		string Cpu { get; }
 		string Ram { get; }
 		string Gpu { get; }

@@ -1,10 +1,10 @@
 namespace Common.Interfaces
 {
+	/// <summary>
+	/// Selects the target, working directory and arguments a shortcut is built with.
+	/// </summary>
 	public enum ShortcutType
 	{
-		/// <summary>
-		/// Selects the target, working directory and arguments a shortcut is built with.
-		/// </summary>
 		Communicator = 0,
 		Url = 1,
 		Calrelio = 2,

@@ -1,10 +1,10 @@
 namespace Common.Objects
 {
+	/// <summary>
+	/// Result recorded for an update that has been downloaded.
+	/// </summary>
 	public enum DownloadedUpdateState
 	{
-		/// <summary>
-		/// Result recorded for an update that has been downloaded.
-		/// </summary>
 		NotLaunched = 0,
 		NotEnoughFreeSpace = 1,
 		Failed = 2,

@@ -2,12 +2,12 @@ using System.ComponentModel;
 
 namespace Common.Objects
 {
+	/// <summary>
+	/// Each Description holds the command-line switch sent for that action; None has no switch.
+	/// </summary>
 	public enum PinAction
 	{
 		None = 0,
-		/// <summary>
-		/// Each Description holds the command-line switch sent for that action; None has no switch.
-		/// </summary>
 		[Description("/pintb")]
 		PinToTaskbar = 1,
 		[Description("/unpintb")]

@@ -1,10 +1,10 @@
 namespace Common.Objects
 {
+	/// <summary>
+	/// Stored in uninstall data, so the numbers must not change.
+	/// </summary>
 	public enum UninstallDataAppState
 	{
-		/// <summary>
-		/// Stored in uninstall data, so the numbers must not change.
-		/// </summary>
 		NotInstalled = 0,
 		Installed = 1,
 		Disabled = 2,

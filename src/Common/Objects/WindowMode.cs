@@ -1,10 +1,10 @@
 namespace Common.Objects
 {
+	/// <summary>
+	/// Display mode of the window.
+	/// </summary>
 	public enum WindowMode
 	{
-		/// <summary>
-		/// Display mode of the window.
-		/// </summary>
 		Window = 0,
 		Fullscreen = 1,
 	}

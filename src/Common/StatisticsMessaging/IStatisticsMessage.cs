@@ -2,11 +2,11 @@ using System;
 
 namespace Common.StatisticsMessaging
 {
+	/// <summary>
+	/// Fields shared by every statistics message; Date is read-only.
+	/// </summary>
 	public interface IStatisticsMessage
 	{
-		/// <summary>
-		/// Fields shared by every statistics message; Date is read-only.
-		/// </summary>
 		string Hwid { get; set; }
 		string InstallId { get; set; }
 		string MacAddress { get; set; }

@@ -1,10 +1,10 @@
 namespace Common.StatisticsMessaging
 {
+	/// <summary>
+	/// Send queues a message, while the typed Send methods return whether delivery succeeded.
+	/// </summary>
 	internal interface IStatisticsMessagingQueue
 	{
-		/// <summary>
-		/// Send queues a message, while the typed Send methods return whether delivery succeeded.
-		/// </summary>
 		string Name { get; }
 		void Start();
 		/// <summary>

@@ -1,10 +1,10 @@
 namespace Common.StatisticsMessaging
 {
+	/// <summary>
+	/// Kind of log file uploaded to statistics.
+	/// </summary>
 	public enum UploadFileType
 	{
-		/// <summary>
-		/// Kind of log file uploaded to statistics.
-		/// </summary>
 		DotNetLog = 0,
 		MsiLog = 1,
 		ArtifactsLog = 2,

@@ -1,10 +1,10 @@
 namespace Downloader.CommonProgressing
 {
+	/// <summary>
+	/// Stage of the installation shown to the user, ending with Done.
+	/// </summary>
 	public enum ProgressStatus
 	{
-		/// <summary>
-		/// Stage of the installation shown to the user, ending with Done.
-		/// </summary>
 		Initializing = 0,
 		Downloading = 1,
 		PreparingAppStart = 2,

@@ -3,12 +3,12 @@ using System.Threading;
 
 namespace Downloader.Cytarex
 {
+	/// <summary>
+	/// Progress is reported only through these events; the DownloadAsync overloads return
+	/// without waiting.
+	/// </summary>
 	public interface IDownloader
 	{
-		/// <summary>
-		/// Progress is reported only through these events; the DownloadAsync overloads return
-		/// without waiting.
-		/// </summary>
 		event EventHandler<BandwidthEventArgs> BandwidthMeasured;
 		event EventHandler<DownloadCompletedEventArgs> DownloadCompleted;
 		event EventHandler<ProgressChangedEventArgs> ProgressChanged;

@@ -1,10 +1,10 @@
 namespace Downloader.Helpers
 {
+	/// <summary>
+	/// Windows Installer return codes; the uint values must match the system codes.
+	/// </summary>
 	public enum MsiError : uint
 	{
-		/// <summary>
-		/// Windows Installer return codes; the uint values must match the system codes.
-		/// </summary>
 		Success = 0,
 		InvalidParameter = 87,
 		NoMoreItems = 259,

@@ -1,10 +1,10 @@
 namespace Downloader.Objects
 {
+	/// <summary>
+	/// Chooses which component starts after installation.
+	/// </summary>
 	public enum LaunchAppMode
 	{
-		/// <summary>
-		/// Chooses which component starts after installation.
-		/// </summary>
 		Communicator = 0,
 		Calrelio = 1,
 	}

@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Admin
 {
+	/// <summary>
+	/// Columns an admin list can be sorted or filtered by.
+	/// </summary>
 	public enum GamestoreApplicationListDataType
 	{
-		/// <summary>
-		/// Columns an admin list can be sorted or filtered by.
-		/// </summary>
 		Id = 0,
 		Title = 1,
 		Publisher = 2,

@@ -1,19 +1,19 @@
 namespace Calrelio.ServiceModel.Api30
 {
+	/// <summary>
+	/// Order in which applications are returned.
+	/// </summary>
 	public enum ApplicationSortOrder
 	{
-		/// <summary>
-		/// Order in which applications are returned.
-		/// </summary>
 		Rating = 0,
 		Random = 1,
 	}
 
+	/// <summary>
+	/// Operating system and architecture reported by the client.
+	/// </summary>
 	public enum ClientOperatingSystem
 	{
-		/// <summary>
-		/// Operating system and architecture reported by the client.
-		/// </summary>
 		Windows = 0,
 		Mac = 1,
 		Linux = 2,

@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Types
 {
+	/// <summary>
+	/// Sets whether an import adds records, updates them, or both.
+	/// </summary>
 	public enum ImportStrategy
 	{
-		/// <summary>
-		/// Sets whether an import adds records, updates them, or both.
-		/// </summary>
 		AddAndUpdate = 0,
 		AddOnly = 1,
 		UpdateOnly = 2,

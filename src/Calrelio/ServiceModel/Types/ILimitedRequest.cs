@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Types
 {
+	/// <summary>
+	/// Paging values; a null Offset means no offset was given.
+	/// </summary>
 	public interface ILimitedRequest
 	{
-		/// <summary>
-		/// Paging values; a null Offset means no offset was given.
-		/// </summary>
 		int Limit { get; set; }
 		int? Offset { get; set; }
 	}

@@ -2,11 +2,11 @@ using Common.Objects;
 
 namespace Downloader.CommonProgressing.RemoteDownloaderInfo
 {
+	/// <summary>
+	/// Reads the state of another downloader process so this one can show the same progress.
+	/// </summary>
 	public interface IRemoteDownloaderInfo
 	{
-		/// <summary>
-		/// Reads the state of another downloader process so this one can show the same progress.
-		/// </summary>
 		int GetProcessId();
 		int GetProgressValue();
 		bool IsQuiteMode();

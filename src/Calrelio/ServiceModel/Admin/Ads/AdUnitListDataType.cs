@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Admin.Ads
 {
+	/// <summary>
+	/// Columns of the ad unit admin list.
+	/// </summary>
 	public enum AdUnitListDataType
 	{
-		/// <summary>
-		/// Columns of the ad unit admin list.
-		/// </summary>
 		CampaignName = 0,
 		CampaignDisabled = 1,
 		Dimensions = 2,

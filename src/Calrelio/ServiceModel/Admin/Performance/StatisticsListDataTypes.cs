@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Admin.Performance
 {
+	/// <summary>
+	/// Columns of the gaming-minutes report, each listed alongside its moving average.
+	/// </summary>
 	public enum GamingMinutesStatisticsListDataType
 	{
-		/// <summary>
-		/// Columns of the gaming-minutes report, each listed alongside its moving average.
-		/// </summary>
 		ApplicationId = 0,
 		Title = 1,
 		Count = 2,
@@ -18,11 +18,11 @@ namespace Calrelio.ServiceModel.Admin.Performance
 		ProductVersion = 10,
 	}
 
+	/// <summary>
+	/// Columns of the request timing report, in milliseconds.
+	/// </summary>
 	public enum RequestStatisticsListDataType
 	{
-		/// <summary>
-		/// Columns of the request timing report, in milliseconds.
-		/// </summary>
 		Path = 0,
 		Count = 1,
 		MovingAverageCount = 2,

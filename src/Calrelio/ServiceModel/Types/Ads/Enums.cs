@@ -24,21 +24,21 @@ namespace Calrelio.ServiceModel.Types.Ads
 		Landscape = 2,
 	}
 
+	/// <summary>
+	/// Unit in which ad dimensions are expressed.
+	/// </summary>
 	public enum AdPixelType
 	{
-		/// <summary>
-		/// Unit in which ad dimensions are expressed.
-		/// </summary>
 		Dip = 0,
 		Pixel = 1,
 		Percent = 2,
 	}
 
+	/// <summary>
+	/// Event that shows an ad unit.
+	/// </summary>
 	public enum AdUnitTriggerType
 	{
-		/// <summary>
-		/// Event that shows an ad unit.
-		/// </summary>
 		GameStart = 0,
 		GameExit = 1,
 		GameInstallation = 2,
@@ -48,11 +48,11 @@ namespace Calrelio.ServiceModel.Types.Ads
 		ApmDropped = 6,
 	}
 
+	/// <summary>
+	/// Kind of ad unit presented.
+	/// </summary>
 	public enum AdUnitTypes
 	{
-		/// <summary>
-		/// Kind of ad unit presented.
-		/// </summary>
 		BrowserAction = 0,
 		BannerAction = 1,
 		RichMediaOverlay = 2,

@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Types.Api30
 {
+	/// <summary>
+	/// Order used for the continue-playing list.
+	/// </summary>
 	public enum ContinuePlayingKind
 	{
-		/// <summary>
-		/// Order used for the continue-playing list.
-		/// </summary>
 		MostPlayed = 0,
 		RecentlyPlayed = 1,
 	}

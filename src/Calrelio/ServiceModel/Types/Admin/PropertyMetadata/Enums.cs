@@ -1,10 +1,10 @@
 namespace Calrelio.ServiceModel.Types.Admin.PropertyMetadata
 {
+	/// <summary>
+	/// Editor used for a property in the admin UI.
+	/// </summary>
 	public enum PropertyDataType
 	{
-		/// <summary>
-		/// Editor used for a property in the admin UI.
-		/// </summary>
 		CheckBox = 0,
 		SingleLineEditor = 1,
 		MultiLineEditor = 2,
@@ -14,11 +14,11 @@ namespace Calrelio.ServiceModel.Types.Admin.PropertyMetadata
 		SingleLineUrlEditorWithPreview = 6,
 	}
 
+	/// <summary>
+	/// URL forms accepted by validation.
+	/// </summary>
 	public enum UrlValidationType
 	{
-		/// <summary>
-		/// URL forms accepted by validation.
-		/// </summary>
 		RelativeOrAbsolute = 0,
 		Absolute = 1,
 		Relative = 2,
